@@ -178,17 +178,17 @@ public static class Controller {
 
 	public static int GetStrengthUpgradePrice()
 	{
-		return -999999;
+		return GetValue(strengthUpgradePrice);
 	}
 
 	public static int GetSpeedUpgradePrice()
 	{
-		return -9999;
+		return GetValue(speedUpgradePrice);
 	}
 
 	public static int GetStaminaUpgradePrice()
 	{
-		return -99999;
+		return GetValue(staminaUpgradePrice);
 	}
 
 	public static int GetStrengthPoints()

@@ -24,6 +24,7 @@ public class AdventuresPanel : MonoBehaviour {
 		gameObject.SetActive(true);
 		titleLabel.text = title;
 		descriptionLabel.text = desc;
+		playButton.gameObject.SetActive(true);
 		if(type == Constants.AdventuresPanelType.kAdventuresPanelStart)
 		{
 			homeButton.gameObject.SetActive(false);
@@ -48,7 +49,7 @@ public class AdventuresPanel : MonoBehaviour {
 			headingLabel.gameObject.SetActive(false);
 			for(int i = 0; i < stars.Length; i++)
 			{
-				string spriteName = stars[i].spriteName;
+				string spriteName = stars[i].spriteName.Replace("_Background", "");
 				// Stars past totalStars get the "_Background" sprite. For example, totalStars 1
 				// with three stars gives the second and third the background sprite.
 				if((i+1) > totalStars)

@@ -112,6 +112,9 @@ public class GameTests {
 		Assert.Equal("Star_Background", host.Find("Star1").GetComponent<UISprite>().spriteName);
 		Assert.False(Controller.IsAdventureUnlocked(2));
 		Assert.Equal(0, Controller.GetCurrency());
+		Game.adventuresPanel.Init(Constants.AdventuresPanelType.kAdventuresPanelCompleted, "", "", "", 3);
+		Assert.True(host.Shown("Play"));
+		Assert.Equal("Star", host.Find("Star1").GetComponent<UISprite>().spriteName);
 	}
 
 	[Fact]

@@ -63,8 +63,7 @@ public static class Controller {
 
 	public static void UpdateGamePlayCount()
 	{
-		int playerCount = GetGamePlayCount() + 1;
-		SetValue(gamePlayCountKey, playerCount);
+		SetValue(gamePlayCountKey, GetGamePlayCount() + 1);
 	}
 	
 
